@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class bullet_b1_3 : MonoBehaviour
+{
+    private float speed;
+    private Vector2 move_delta;
+    // Start is called before the first frame update
+    private void Start()
+    {
+        speed = GM.instance.e_bl_base_spd * (1.6f + GM.instance.stage / 80f);
+
+        move_delta = new Vector2(speed * Mathf.Cos(transform.rotation.eulerAngles.z * Mathf.PI / 180.0f),
+                            speed * Mathf.Sin(transform.rotation.eulerAngles.z * Mathf.PI / 180.0f));
+
+    }
+
+    /// Update is called once per frame
+    void Update()
+    {
+        //弾の移動
+        transform.Translate(move_delta);
+
+        //off screen判定
+        if ((transform.position.x > 900.0f) ||
+            (transform.position.x < -100.0f) ||
+            (transform.position.y > 900.0f) ||
+            (transform.position.y < -100.0f) ||
+            (GM.instance.count < 180) ||
+            (GM.instance.char_muteki_cnt > 0))
+        {
+            Destroy(gameObject);
+        }
+
+
+    }
+}
