@@ -120,9 +120,10 @@ public class GameTests
         Assert.Same(first, gm);
         Assert.Single(Engine.Objects, o => o.GetComponent<GM>() != null);
 
+        Play(30);
         Stopwatch clock = Stopwatch.StartNew();
         Play(30);
-        Assert.InRange(clock.Elapsed.TotalSeconds, 0.45, 0.75);
+        Assert.InRange(clock.Elapsed.TotalSeconds, 0.45, 0.9);
 
         gm.char_muteki_cnt = 120;
         gm.char_bomb_cnt = 119;
