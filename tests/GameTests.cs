@@ -235,6 +235,7 @@ public class GameTests
     [InlineData(5, 200, nameof(bullet_b1_5))]
     [InlineData(6, 180, nameof(bullet_b1_5_1))]
     [InlineData(7, 200, nameof(bullet_b1_3_1))]
+    [InlineData(8, 182, nameof(bullet_e_b1_1))]
     [InlineData(9, 240, nameof(bullet_b4_4))]
     [InlineData(9, 180, nameof(bullet_e_b0_2))]
     [InlineData(10, 182, nameof(bullet_b1_3))]

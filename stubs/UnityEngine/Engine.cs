@@ -93,7 +93,7 @@ namespace UnityEngine
                     o.transform.position = new Vector3(o.transform.position.x + rb.velocity.x / 60, o.transform.position.y + rb.velocity.y / 60, o.transform.position.z);
                 }
                 Collider2D c = o.GetComponent<Collider2D>();
-                if (c != null && !o.destroyed)
+                if (c != null)
                 {
                     colliders.Add(c);
                 }
