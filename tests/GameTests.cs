@@ -264,6 +264,20 @@ public class GameTests
         Assert.Empty(Tagged("enemy_bullet"));
     }
 
+    [Fact]
+    public void Pattern_6_aims_its_shot_at_a_player_off_the_enemy_axis()
+    {
+        Play(1, KeyCode.Z);
+        gm.bl_pattern = 6;
+        gm.count = 179;
+        Find<char_move>().transform.position = new Vector3(200, 150, 0);
+        Play(1);
+        Transform shot = Tagged("enemy_bullet").Single(o => o.name == nameof(bullet_b1_5_1)).transform;
+        Vector3 start = shot.position;
+        Play(1);
+        Assert.Equal(Mathf.Atan2(150 - start.y, 200 - start.x), Mathf.Atan2(shot.position.y - start.y, shot.position.x - start.x), 3);
+    }
+
     [Theory]
     [InlineData(2, 1, 0, 0, 1, false, "MAIN")]
     [InlineData(1, 1, 0, 4, 0, true, "MAIN")]
