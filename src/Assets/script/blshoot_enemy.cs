@@ -115,7 +115,7 @@ public class blshoot_enemy : MonoBehaviour
             vangle.y = this.transform.position.y - GM.instance.char_position.y;
             for (int i = 0; i < (4 + (GM.instance.stage - (GM.instance.stage % 50)) / 50); ++i)
             {
-                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, rnd_num + delta + 80 * i / (4 + (GM.instance.stage - (GM.instance.stage % 50)) / 50) + Mathf.Atan2(vangle.y, vangle.x) * 90 / (float)Math.PI + 40 * i / (4 + (GM.instance.stage - (GM.instance.stage % 50)) / 50));
+                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, rnd_num + delta + 80 * i / (4 + (GM.instance.stage - (GM.instance.stage % 50)) / 50) + Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI + 40 * i / (4 + (GM.instance.stage - (GM.instance.stage % 50)) / 50));
                 Instantiate(bullet_enemy_2, rb2d_e.position, GM.instance.e_bl_angle);
             }
         }
@@ -176,7 +176,7 @@ public class blshoot_enemy : MonoBehaviour
         vangle.y = -this.transform.position.y + GM.instance.char_position.y;
         if (GM.instance.count >= 180 && GM.instance.count % (10- (GM.instance.stage - (GM.instance.stage % 20)) / 20) == 0)
         {
-            GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / (float)Math.PI);
+            GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
             Instantiate(bullet_enemy_6, rb2d_e.position, GM.instance.e_bl_angle);
         }
     }
@@ -188,41 +188,41 @@ public class blshoot_enemy : MonoBehaviour
             size = 80;
             for (int i = 0; i < (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15); ++i)
             {
-                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / (float)Math.PI);
-                b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos(0.1f * (float)Math.PI) + (Mathf.Cos((0.1f + 0.8f) * (float)Math.PI) - Mathf.Cos(0.1f * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)),
-                    rb2d_e.position.y + size * Mathf.Sin(0.1f * (float)Math.PI)
+                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
+                b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos(0.1f * Mathf.PI) + (Mathf.Cos((0.1f + 0.8f) * Mathf.PI) - Mathf.Cos(0.1f * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)),
+                    rb2d_e.position.y + size * Mathf.Sin(0.1f * Mathf.PI)
                     );
-                vangle.x = rb2d_e.position.x + size * (Mathf.Cos(0.1f * (float)Math.PI) + (Mathf.Cos((0.1f + 0.8f) * (float)Math.PI) - Mathf.Cos(0.1f * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.x;
-                vangle.y = rb2d_e.position.y + size * Mathf.Sin(0.1f * (float)Math.PI) - GM.instance.enemy_position.y;
-                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / (float)Math.PI);
+                vangle.x = rb2d_e.position.x + size * (Mathf.Cos(0.1f * Mathf.PI) + (Mathf.Cos((0.1f + 0.8f) * Mathf.PI) - Mathf.Cos(0.1f * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.x;
+                vangle.y = rb2d_e.position.y + size * Mathf.Sin(0.1f * Mathf.PI) - GM.instance.enemy_position.y;
+                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
                 Instantiate(bullet_enemy_7, b_position, GM.instance.e_bl_angle);
 
-                b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos((0.1f + 0.8f) * (float)Math.PI) + (Mathf.Cos((0.1f + 2 * 0.8f) * (float)Math.PI) - Mathf.Cos((0.1f + 0.8f) * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)),
-                    rb2d_e.position.y + size * (Mathf.Sin((0.1f + 0.8f) * (float)Math.PI) + (Mathf.Sin((0.1f + 2 * 0.8f) * (float)Math.PI) - Mathf.Sin((0.1f + 0.8f) * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)));
-                vangle.x = rb2d_e.position.x + size * (Mathf.Cos((0.1f + 0.8f) * (float)Math.PI) + (Mathf.Cos((0.1f + 2 * 0.8f) * (float)Math.PI) - Mathf.Cos((0.1f + 0.8f) * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.x;
-                vangle.y = rb2d_e.position.y + size * (Mathf.Sin((0.1f + 0.8f) * (float)Math.PI) + (Mathf.Sin((0.1f + 2 * 0.8f) * (float)Math.PI) - Mathf.Sin((0.1f + 0.8f) * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.y;
-                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / (float)Math.PI);
+                b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos((0.1f + 0.8f) * Mathf.PI) + (Mathf.Cos((0.1f + 2 * 0.8f) * Mathf.PI) - Mathf.Cos((0.1f + 0.8f) * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)),
+                    rb2d_e.position.y + size * (Mathf.Sin((0.1f + 0.8f) * Mathf.PI) + (Mathf.Sin((0.1f + 2 * 0.8f) * Mathf.PI) - Mathf.Sin((0.1f + 0.8f) * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)));
+                vangle.x = rb2d_e.position.x + size * (Mathf.Cos((0.1f + 0.8f) * Mathf.PI) + (Mathf.Cos((0.1f + 2 * 0.8f) * Mathf.PI) - Mathf.Cos((0.1f + 0.8f) * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.x;
+                vangle.y = rb2d_e.position.y + size * (Mathf.Sin((0.1f + 0.8f) * Mathf.PI) + (Mathf.Sin((0.1f + 2 * 0.8f) * Mathf.PI) - Mathf.Sin((0.1f + 0.8f) * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.y;
+                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
                 Instantiate(bullet_enemy_7, b_position, GM.instance.e_bl_angle);
 
-                b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos((0.1f + 2 * 0.8f) * (float)Math.PI) + (Mathf.Cos(1.5707964f) - Mathf.Cos((0.1f + 2 * 0.8f) * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)),
-                    rb2d_e.position.y + size * (Mathf.Sin((0.1f + 2 * 0.8f) * (float)Math.PI) + (Mathf.Sin(1.5707964f) - Mathf.Sin((0.1f + 2 * 0.8f) * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)));
-                vangle.x = rb2d_e.position.x + size * (Mathf.Cos((0.1f + 2 * 0.8f) * (float)Math.PI) + (Mathf.Cos(1.5707964f) - Mathf.Cos((0.1f + 2 * 0.8f) * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.x;
-                vangle.y = rb2d_e.position.y + size * (Mathf.Sin((0.1f + 2 * 0.8f) * (float)Math.PI) + (Mathf.Sin(1.5707964f) - Mathf.Sin((0.1f + 2 * 0.8f) * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.y;
-                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / (float)Math.PI);
+                b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos((0.1f + 2 * 0.8f) * Mathf.PI) + (Mathf.Cos(1.5707964f) - Mathf.Cos((0.1f + 2 * 0.8f) * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)),
+                    rb2d_e.position.y + size * (Mathf.Sin((0.1f + 2 * 0.8f) * Mathf.PI) + (Mathf.Sin(1.5707964f) - Mathf.Sin((0.1f + 2 * 0.8f) * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)));
+                vangle.x = rb2d_e.position.x + size * (Mathf.Cos((0.1f + 2 * 0.8f) * Mathf.PI) + (Mathf.Cos(1.5707964f) - Mathf.Cos((0.1f + 2 * 0.8f) * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.x;
+                vangle.y = rb2d_e.position.y + size * (Mathf.Sin((0.1f + 2 * 0.8f) * Mathf.PI) + (Mathf.Sin(1.5707964f) - Mathf.Sin((0.1f + 2 * 0.8f) * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.y;
+                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
                 Instantiate(bullet_enemy_7, b_position, GM.instance.e_bl_angle);
 
                 b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos(1.5707964f) + (Mathf.Cos(4.0840707f) - Mathf.Cos(1.5707964f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)),
                     rb2d_e.position.y + size * (Mathf.Sin(1.5707964f) + (Mathf.Sin(4.0840707f) - Mathf.Sin(1.5707964f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)));
                 vangle.x = rb2d_e.position.x + size * (Mathf.Cos(1.5707964f) + (Mathf.Cos(4.0840707f) - Mathf.Cos(1.5707964f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.x;
                 vangle.y = rb2d_e.position.y + size * (Mathf.Sin(1.5707964f) + (Mathf.Sin(4.0840707f) - Mathf.Sin(1.5707964f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.y;
-                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / (float)Math.PI);
+                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
                 Instantiate(bullet_enemy_7, b_position, GM.instance.e_bl_angle);
 
-                b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos(4.0840707f) + (Mathf.Cos(0.1f * (float)Math.PI) - Mathf.Cos(4.0840707f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)),
-                    rb2d_e.position.y + size * (Mathf.Sin(4.0840707f) + (Mathf.Sin(0.1f * (float)Math.PI) - Mathf.Sin(4.0840707f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)));
-                vangle.x = rb2d_e.position.x + size * (Mathf.Cos(4.0840707f) + (Mathf.Cos(0.1f * (float)Math.PI) - Mathf.Cos(4.0840707f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.x;
-                vangle.y = rb2d_e.position.y + size * (Mathf.Sin(4.0840707f) + (Mathf.Sin(0.1f * (float)Math.PI) - Mathf.Sin(4.0840707f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.y;
-                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / (float)Math.PI);
+                b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos(4.0840707f) + (Mathf.Cos(0.1f * Mathf.PI) - Mathf.Cos(4.0840707f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)),
+                    rb2d_e.position.y + size * (Mathf.Sin(4.0840707f) + (Mathf.Sin(0.1f * Mathf.PI) - Mathf.Sin(4.0840707f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)));
+                vangle.x = rb2d_e.position.x + size * (Mathf.Cos(4.0840707f) + (Mathf.Cos(0.1f * Mathf.PI) - Mathf.Cos(4.0840707f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.x;
+                vangle.y = rb2d_e.position.y + size * (Mathf.Sin(4.0840707f) + (Mathf.Sin(0.1f * Mathf.PI) - Mathf.Sin(4.0840707f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.y;
+                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
                 Instantiate(bullet_enemy_7, b_position, GM.instance.e_bl_angle);
             }
         }
@@ -232,41 +232,41 @@ public class blshoot_enemy : MonoBehaviour
             size = 80;
             for (int i = 0; i < (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15); ++i)
             {
-                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / (float)Math.PI);
-                b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos(0.1f * (float)Math.PI) + (Mathf.Cos((0.1f + 0.8f) * (float)Math.PI) - Mathf.Cos(0.1f * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)),
-                    rb2d_e.position.y + size * Mathf.Sin(0.1f * (float)Math.PI)
+                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
+                b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos(0.1f * Mathf.PI) + (Mathf.Cos((0.1f + 0.8f) * Mathf.PI) - Mathf.Cos(0.1f * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)),
+                    rb2d_e.position.y + size * Mathf.Sin(0.1f * Mathf.PI)
                     );
-                vangle.x = rb2d_e.position.x + size * (Mathf.Cos(0.1f * (float)Math.PI) + (Mathf.Cos((0.1f + 0.8f) * (float)Math.PI) - Mathf.Cos(0.1f * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.x;
-                vangle.y = rb2d_e.position.y + size * Mathf.Sin(0.1f * (float)Math.PI) - GM.instance.enemy_position.y;
-                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / (float)Math.PI);
+                vangle.x = rb2d_e.position.x + size * (Mathf.Cos(0.1f * Mathf.PI) + (Mathf.Cos((0.1f + 0.8f) * Mathf.PI) - Mathf.Cos(0.1f * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.x;
+                vangle.y = rb2d_e.position.y + size * Mathf.Sin(0.1f * Mathf.PI) - GM.instance.enemy_position.y;
+                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
                 Instantiate(bullet_enemy_8, b_position, GM.instance.e_bl_angle);
 
-                b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos((0.1f + 0.8f) * (float)Math.PI) + (Mathf.Cos((0.1f + 2 * 0.8f) * (float)Math.PI) - Mathf.Cos((0.1f + 0.8f) * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)),
-                    rb2d_e.position.y + size * (Mathf.Sin((0.1f + 0.8f) * (float)Math.PI) + (Mathf.Sin((0.1f + 2 * 0.8f) * (float)Math.PI) - Mathf.Sin((0.1f + 0.8f) * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)));
-                vangle.x = rb2d_e.position.x + size * (Mathf.Cos((0.1f + 0.8f) * (float)Math.PI) + (Mathf.Cos((0.1f + 2 * 0.8f) * (float)Math.PI) - Mathf.Cos((0.1f + 0.8f) * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.x;
-                vangle.y = rb2d_e.position.y + size * (Mathf.Sin((0.1f + 0.8f) * (float)Math.PI) + (Mathf.Sin((0.1f + 2 * 0.8f) * (float)Math.PI) - Mathf.Sin((0.1f + 0.8f) * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.y;
-                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / (float)Math.PI);
+                b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos((0.1f + 0.8f) * Mathf.PI) + (Mathf.Cos((0.1f + 2 * 0.8f) * Mathf.PI) - Mathf.Cos((0.1f + 0.8f) * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)),
+                    rb2d_e.position.y + size * (Mathf.Sin((0.1f + 0.8f) * Mathf.PI) + (Mathf.Sin((0.1f + 2 * 0.8f) * Mathf.PI) - Mathf.Sin((0.1f + 0.8f) * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)));
+                vangle.x = rb2d_e.position.x + size * (Mathf.Cos((0.1f + 0.8f) * Mathf.PI) + (Mathf.Cos((0.1f + 2 * 0.8f) * Mathf.PI) - Mathf.Cos((0.1f + 0.8f) * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.x;
+                vangle.y = rb2d_e.position.y + size * (Mathf.Sin((0.1f + 0.8f) * Mathf.PI) + (Mathf.Sin((0.1f + 2 * 0.8f) * Mathf.PI) - Mathf.Sin((0.1f + 0.8f) * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.y;
+                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
                 Instantiate(bullet_enemy_8, b_position, GM.instance.e_bl_angle);
 
-                b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos((0.1f + 2 * 0.8f) * (float)Math.PI) + (Mathf.Cos(1.5707964f) - Mathf.Cos((0.1f + 2 * 0.8f) * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)),
-                    rb2d_e.position.y + size * (Mathf.Sin((0.1f + 2 * 0.8f) * (float)Math.PI) + (Mathf.Sin(1.5707964f) - Mathf.Sin((0.1f + 2 * 0.8f) * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)));
-                vangle.x = rb2d_e.position.x + size * (Mathf.Cos((0.1f + 2 * 0.8f) * (float)Math.PI) + (Mathf.Cos(1.5707964f) - Mathf.Cos((0.1f + 2 * 0.8f) * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.x;
-                vangle.y = rb2d_e.position.y + size * (Mathf.Sin((0.1f + 2 * 0.8f) * (float)Math.PI) + (Mathf.Sin(1.5707964f) - Mathf.Sin((0.1f + 2 * 0.8f) * (float)Math.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.y;
-                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / (float)Math.PI);
+                b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos((0.1f + 2 * 0.8f) * Mathf.PI) + (Mathf.Cos(1.5707964f) - Mathf.Cos((0.1f + 2 * 0.8f) * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)),
+                    rb2d_e.position.y + size * (Mathf.Sin((0.1f + 2 * 0.8f) * Mathf.PI) + (Mathf.Sin(1.5707964f) - Mathf.Sin((0.1f + 2 * 0.8f) * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)));
+                vangle.x = rb2d_e.position.x + size * (Mathf.Cos((0.1f + 2 * 0.8f) * Mathf.PI) + (Mathf.Cos(1.5707964f) - Mathf.Cos((0.1f + 2 * 0.8f) * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.x;
+                vangle.y = rb2d_e.position.y + size * (Mathf.Sin((0.1f + 2 * 0.8f) * Mathf.PI) + (Mathf.Sin(1.5707964f) - Mathf.Sin((0.1f + 2 * 0.8f) * Mathf.PI)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.y;
+                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
                 Instantiate(bullet_enemy_8, b_position, GM.instance.e_bl_angle);
 
                 b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos(1.5707964f) + (Mathf.Cos(4.0840707f) - Mathf.Cos(1.5707964f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)),
                     rb2d_e.position.y + size * (Mathf.Sin(1.5707964f) + (Mathf.Sin(4.0840707f) - Mathf.Sin(1.5707964f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)));
                 vangle.x = rb2d_e.position.x + size * (Mathf.Cos(1.5707964f) + (Mathf.Cos(4.0840707f) - Mathf.Cos(1.5707964f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.x;
                 vangle.y = rb2d_e.position.y + size * (Mathf.Sin(1.5707964f) + (Mathf.Sin(4.0840707f) - Mathf.Sin(1.5707964f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.y;
-                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / (float)Math.PI);
+                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
                 Instantiate(bullet_enemy_8, b_position, GM.instance.e_bl_angle);
 
-                b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos(4.0840707f) + (Mathf.Cos(0.1f * (float)Math.PI) - Mathf.Cos(4.0840707f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)),
-                    rb2d_e.position.y + size * (Mathf.Sin(4.0840707f) + (Mathf.Sin(0.1f * (float)Math.PI) - Mathf.Sin(4.0840707f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)));
-                vangle.x = rb2d_e.position.x + size * (Mathf.Cos(4.0840707f) + (Mathf.Cos(0.1f * (float)Math.PI) - Mathf.Cos(4.0840707f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.x;
-                vangle.y = rb2d_e.position.y + size * (Mathf.Sin(4.0840707f) + (Mathf.Sin(0.1f * (float)Math.PI) - Mathf.Sin(4.0840707f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.y;
-                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / (float)Math.PI);
+                b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos(4.0840707f) + (Mathf.Cos(0.1f * Mathf.PI) - Mathf.Cos(4.0840707f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)),
+                    rb2d_e.position.y + size * (Mathf.Sin(4.0840707f) + (Mathf.Sin(0.1f * Mathf.PI) - Mathf.Sin(4.0840707f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)));
+                vangle.x = rb2d_e.position.x + size * (Mathf.Cos(4.0840707f) + (Mathf.Cos(0.1f * Mathf.PI) - Mathf.Cos(4.0840707f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.x;
+                vangle.y = rb2d_e.position.y + size * (Mathf.Sin(4.0840707f) + (Mathf.Sin(0.1f * Mathf.PI) - Mathf.Sin(4.0840707f)) * i / (10 + (GM.instance.stage - (GM.instance.stage % 15)) / 15)) - GM.instance.enemy_position.y;
+                GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
                 Instantiate(bullet_enemy_8, b_position, GM.instance.e_bl_angle);
             }
         }
@@ -307,8 +307,8 @@ public class blshoot_enemy : MonoBehaviour
         {
             rnd_num = Random.Range(0, 10);
             GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, 130 + rnd_num);
-            b_position.x = rb2d_e.position.x + size * Mathf.Sin(2 * ((GM.instance.count * 2) % 360) * (float)Math.PI / 180);
-            b_position.y = rb2d_e.position.y + size * Mathf.Sin(3 * ((GM.instance.count * 2) % 360) * (float)Math.PI / 180);
+            b_position.x = rb2d_e.position.x + size * Mathf.Sin(2 * ((GM.instance.count * 2) % 360) * Mathf.PI / 180);
+            b_position.y = rb2d_e.position.y + size * Mathf.Sin(3 * ((GM.instance.count * 2) % 360) * Mathf.PI / 180);
             Instantiate(bullet_enemy_10, b_position, GM.instance.e_bl_angle);
         }
     }
