@@ -46,9 +46,9 @@ public class bullet_e_b0_2 : MonoBehaviour
         if ((GM.instance.count >= 180) && (GM.instance.count % (60 - ((GM.instance.stage - GM.instance.stage % 10) / 5)) == 0))
         {
             GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, transform.rotation.eulerAngles.z + 30.0f);
-            GameObject e_bl = Instantiate(sub_bullet, transform.position, GM.instance.e_bl_angle);
+            Instantiate(sub_bullet, transform.position, GM.instance.e_bl_angle);
             GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, transform.rotation.eulerAngles.z - 30.0f);
-            e_bl = Instantiate(sub_bullet, transform.position, GM.instance.e_bl_angle);
+            Instantiate(sub_bullet, transform.position, GM.instance.e_bl_angle);
 
         }
 
