@@ -13,7 +13,7 @@ public class SAVE : MonoBehaviour
     int ex_score; //今日のexスコア
     int bined_i;
 
-    bool dbl_brock = true; //内部処理用二重処理防壁
+    bool dbl_block = true; //内部処理用二重処理防壁
 
     int[] rank_score; //ランクスコア
     int[] rank_exscore; //ランクexスコア
@@ -51,7 +51,7 @@ public class SAVE : MonoBehaviour
 
         if (cnt > 120) //セーブ処理開始
         {
-            dbl_brock = true;
+            dbl_block = true;
             ranker();
 
             GM.instance.stage = 0;
@@ -86,7 +86,7 @@ public class SAVE : MonoBehaviour
         {
             for (int i = 0; i < maxrank; i++)
             {
-                if (ex_score > rank_exscore[i] && dbl_brock)
+                if (ex_score > rank_exscore[i] && dbl_block)
                 {
                     for (int j = maxrank; j > i; j--)
                     {
@@ -99,7 +99,7 @@ public class SAVE : MonoBehaviour
                     rank_exscore[i] = ex_score;
                     rank_name[i] = name_text.text;
 
-                    dbl_brock = false;
+                    dbl_block = false;
                 }
             }
         }
@@ -107,7 +107,7 @@ public class SAVE : MonoBehaviour
         {
             for (int i = 0; i < maxrank; i++)
             {
-                if (score > rank_score[i] && dbl_brock)
+                if (score > rank_score[i] && dbl_block)
                 {
                     for (int j = maxrank; j > i; j--)
                     {
@@ -120,7 +120,7 @@ public class SAVE : MonoBehaviour
                     rank_exscore[i] = 0;
                     rank_name[i] = name_text.text;
 
-                    dbl_brock = false;
+                    dbl_block = false;
                 }
             }
         }
