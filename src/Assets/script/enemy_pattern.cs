@@ -44,7 +44,7 @@ public class enemy_pattern : MonoBehaviour
     //起動時に最大HPまでもどすやつ
     void Start()
     {
-        //rigidbodyと繋4がる
+        //rigidbodyと繋がる
         rb2d = GetComponent<Rigidbody2D>();
         //HP実装
         GM.instance.enemyHP = GM.instance.enemyHP_max * 5;
